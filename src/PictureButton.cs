@@ -112,8 +112,9 @@ namespace PictureButton
             // Show image based on whether the control is enabled or not
             if (this.Enabled)
             {
-                // Captured means the pointer still holds the control, so the hot picture is kept.
-                Image = this.Capture ? m_HotImage : m_ThisImage;
+                // Captured means the pointer still holds the control, so the hot picture is kept;
+                // a null hot picture falls back to the saved normal one.
+                Image = (this.Capture ? m_HotImage : m_ThisImage) ?? m_ThisImage;
             }
             else
             {

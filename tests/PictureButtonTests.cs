@@ -76,6 +76,9 @@ namespace PictureButton.Tests
             Assert.Same(m_Normal, neither.Image);
             neither.Release(true);
             Assert.Same(m_Normal, neither.Image);
+            neither.Press();
+            neither.PointerLeaves();
+            Assert.Same(m_Normal, neither.Image);
         }
 
         [Fact]
